@@ -1,0 +1,18 @@
+using UnityEngine;
+using System.Collections.Generic;
+
+public class MiniGamesController : MonoBehaviourSingleton<MiniGamesController> {
+	public List<MiniGame> games;
+
+	/// <summary>
+	/// True if any registered mini-game is running; used so rounds never overlap.
+	/// </summary>
+	public static bool IsGameStarted()
+	{
+		bool iGameStarted = false;
+		foreach (var minigame in Instance.games) {
+			iGameStarted |= minigame.IsStarted();
+		}
+		return iGameStarted;
+	}
+}
