@@ -25,6 +25,18 @@ public class AdController : MonoBehaviourSingleton<AdController>
 	
 	public void CreateBannerNewAd()
 	{
+		if(Application.platform == RuntimePlatform.IPhonePlayer){
+			currentBannerID = iOSBannerID;
+		}else if(Application.platform == RuntimePlatform.Android){
+			currentBannerID = AndroidBannerID;
+		}
+		bannerView = new BannerView(currentBannerID, AdSize.Banner, AdPosition.Top);
+		bannerView.AdOpened += HandleAdOpen;
+		bannerView.AdFailedToLoad += HandleAdFailedToLoad;
+		bannerView.AdLoaded += HandleAdLoaded;
+		bannerView.AdClosed += HandleAdClosed;
+		bannerView.LoadAd(new AdRequest.Builder().Build());
+
 		Debug.Log("Current banner ID: "+ currentBannerID);
 	}
 	public bool IsBanner()

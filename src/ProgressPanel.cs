@@ -31,7 +31,7 @@ public class ProgressPanel : MonoBehaviour
 	public void Listener(string name, object p1, object p2, object p3, Observer.func f)
 	{
 		var item = ItemWorkpieces.GetItemByID (p1 as string);
-		if (item == null || item.ItemType == Life.ItemType.Hidden) {
+		if (item == null || item.ItemType == Item.Type.none) {
 			return;
 		}
 		var view = allViews.Find (v => v.GetText () == LanguageManager.GetString (item.ID));

@@ -1,0 +1,9 @@
+namespace Life
+{
+	public enum Languages
+	{
+		English,
+		Russian,
+		French
+	}
+}
