@@ -21,6 +21,7 @@ static class Game
 		Environment.SetEnvironmentVariable("LANG", lang);
 		if (!keepSave) Application.persistentDataPath = Directory.CreateTempSubdirectory("life").FullName;
 		ResetModel();
+		UnityEngine.Random.InitState(1);
 		Root = Scene.Build();
 		EngineLoop.Frame();
 	}

@@ -39,9 +39,10 @@ namespace UnityEngine
 			return !IsNull(o);
 		}
 
+		/// <summary>By reference, so that lists of destroyed objects still tell them apart.</summary>
 		public override bool Equals(object other)
 		{
-			return this == other as Object;
+			return ReferenceEquals(this, other);
 		}
 
 		public override int GetHashCode()
