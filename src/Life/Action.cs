@@ -39,17 +39,14 @@ namespace Life
         }
 
         /// <summary>
-        /// Like ChangeProgress, on the owned item of the group; nothing when none is owned or in a
+        /// ChangeProgress on the owned item of the group; nothing when none is owned or in a
         /// preview.
         /// </summary>
         public void ChangeProgressGroup(string groupID, float val)
         {
-            if (!check)
-            {
-                Item item = ItemWorkpieces.GetItemFromGroup(groupID);
-                if (item != null)
-                    item.Progress += val;
-            }
+            Item item = ItemWorkpieces.GetItemFromGroup(groupID);
+            if (item != null)
+                ChangeProgress(item.ID, val);
         }
     }
 }

@@ -18,16 +18,7 @@ namespace GoogleMobileAds.Api
 
 	public class AdSize
 	{
-		public static readonly AdSize Banner = new AdSize(320, 50);
-
-		public int Width { get; private set; }
-		public int Height { get; private set; }
-
-		public AdSize(int width, int height)
-		{
-			Width = width;
-			Height = height;
-		}
+		public static readonly AdSize Banner = new AdSize();
 	}
 
 	public enum AdPosition { Top, Bottom }
@@ -44,13 +35,7 @@ namespace GoogleMobileAds.Api
 		public event EventHandler<EventArgs> AdOpened;
 		public event EventHandler<EventArgs> AdClosed;
 
-		public string AdUnitId { get; private set; }
 		protected bool loaded;
-
-		protected PlaceholderAd(string adUnitId)
-		{
-			AdUnitId = adUnitId;
-		}
 
 		public void LoadAd(AdRequest request)
 		{
@@ -63,7 +48,8 @@ namespace GoogleMobileAds.Api
 			if (AdLoaded != null) AdLoaded(this, EventArgs.Empty);
 		}
 
-		protected void Opened()
+		/// <summary>Shows the ad, which raises AdOpened.</summary>
+		public virtual void Show()
 		{
 			if (AdOpened != null) AdOpened(this, EventArgs.Empty);
 		}
@@ -76,19 +62,16 @@ namespace GoogleMobileAds.Api
 
 	public class BannerView : PlaceholderAd
 	{
-		public AdSize Size { get; private set; }
-		public AdPosition Position { get; private set; }
 		public bool Visible { get; private set; }
 
-		public BannerView(string adUnitId, AdSize adSize, AdPosition position) : base(adUnitId)
+		public BannerView(string adUnitId, AdSize adSize, AdPosition position)
 		{
-			Size = adSize;
-			Position = position;
 		}
 
-		public void Show()
+		public override void Show()
 		{
 			Visible = true;
+			base.Show();
 		}
 
 		public void Hide()
@@ -99,7 +82,7 @@ namespace GoogleMobileAds.Api
 
 	public class InterstitialAd : PlaceholderAd
 	{
-		public InterstitialAd(string adUnitId) : base(adUnitId)
+		public InterstitialAd(string adUnitId)
 		{
 		}
 
@@ -108,11 +91,12 @@ namespace GoogleMobileAds.Api
 			return loaded;
 		}
 
-		public void Show()
+		/// <summary>The interstitial closes at once.</summary>
+		public override void Show()
 		{
 			if (!loaded) return;
 			loaded = false;
-			Opened();
+			base.Show();
 			Closed();
 		}
 	}

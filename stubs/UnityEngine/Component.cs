@@ -73,11 +73,6 @@ namespace UnityEngine
 		{
 			return owner.GetComponentsInChildren<T>(includeInactive);
 		}
-
-		public void SendMessage(string methodName, object value)
-		{
-			owner.SendMessage(methodName, value);
-		}
 	}
 
 	public class Behaviour : Component

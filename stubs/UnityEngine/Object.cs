@@ -96,11 +96,6 @@ namespace UnityEngine
 			return map[original];
 		}
 
-		public static T Instantiate<T>(T original) where T : Object
-		{
-			return (T)Instantiate((Object)original);
-		}
-
 		// Fields are copied as Unity serializes them: public or [SerializeField] ones, by value.
 		static void CopyFields(object from, object to, Type type, Dictionary<Object, Object> map)
 		{
