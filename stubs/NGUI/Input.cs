@@ -8,7 +8,7 @@ public class EventDelegate
 {
 	public delegate void Callback();
 
-	readonly Callback callback;
+	[SerializeField] Callback callback;
 
 	public EventDelegate(Callback call)
 	{
