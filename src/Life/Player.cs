@@ -94,7 +94,7 @@ namespace Life
         /// </summary>
         public static void ChangeDayIncome(float val)
         {
-            Instance.m_money += val;
+            ChangeMoney(val);
         }
 
         public static void ChangeEnergy(float val)
