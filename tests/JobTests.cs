@@ -382,10 +382,20 @@ public class MiniGameTests
 public class AdTests
 {
 	[Fact]
-	public void LoadedBannerMovesTheEventsBackgroundDown()
+	public void BothAdsLoadUnclickedAndTheBannerMovesTheEventsBackgroundDown()
 	{
-		Game.Start();
-		Game.Wait(0.1f);
+		TextWriter previous = System.Console.Error;
+		StringWriter errors = new StringWriter();
+		System.Console.SetError(errors);
+		try
+		{
+			Game.Start();
+			Game.Wait(0.1f);
+		}
+		finally { System.Console.SetError(previous); }
+		string[] lines = errors.ToString().Split('\n');
+		Assert.Equal(2, lines.Count(l => l.StartsWith("analytics: AdMob/Loaded/")));
+		Assert.DoesNotContain(lines, l => l.Contains("Clicked"));
 		Assert.True(AdController.Instance.IsBanner());
 		UISprite background = GameObject.Find("EventBackground").GetComponent<UISprite>();
 		Assert.Equal(80, background.topAnchor.absolute);

@@ -1,7 +1,9 @@
 // Stand-in for the Google Mobile Ads plug-in (GoogleMobileAds.Api): no ad network here. The ad is
-// a blank placeholder that loads at once and raises AdLoaded to those subscribed; Show raises
-// AdOpened, and an interstitial then closes at once.
+// a blank placeholder that loads on the next engine frame, as a network load ends later, and raises
+// AdLoaded to those subscribed by then. A banner's Show makes it visible and raises nothing
+// (AdOpened is the player's tap on it); an interstitial's Show raises AdOpened, then it closes at once.
 using System;
+using UnityEngine;
 
 namespace GoogleMobileAds.Api
 {
@@ -44,8 +46,11 @@ namespace GoogleMobileAds.Api
 				if (AdFailedToLoad != null) AdFailedToLoad(this, new AdFailedToLoadEventArgs { Message = "no request" });
 				return;
 			}
-			loaded = true;
-			if (AdLoaded != null) AdLoaded(this, EventArgs.Empty);
+			EngineLoop.nextFrame.Add(() =>
+			{
+				loaded = true;
+				if (AdLoaded != null) AdLoaded(this, EventArgs.Empty);
+			});
 		}
 
 		/// <summary>Shows the ad, which raises AdOpened.</summary>
@@ -71,7 +76,6 @@ namespace GoogleMobileAds.Api
 		public override void Show()
 		{
 			Visible = true;
-			base.Show();
 		}
 
 		public void Hide()

@@ -1,7 +1,7 @@
 // Stand-in only, not a Unity API: the engine's frame loop that calls the scripts' messages.
 // One frame is 1/30 s of game time: Start for components not yet started (in the order they were
-// added), FixedUpdate every 0.02 s with the physics step, Update, coroutines, LateUpdate, OnGUI,
-// then the pending destroys. An exception thrown from a message is logged and the loop goes on.
+// added), FixedUpdate every 0.02 s with the physics step, Update, coroutines, the calls deferred to
+// this frame, LateUpdate, OnGUI, then the pending destroys. An exception thrown from a message is logged and the loop goes on.
 using System;
 using System.Collections.Generic;
 using System.Reflection;
@@ -16,6 +16,8 @@ namespace UnityEngine
 		internal static readonly List<Component> components = new List<Component>();
 		internal static readonly List<Object> pendingDestroy = new List<Object>();
 		internal static readonly List<Coroutine> coroutines = new List<Coroutine>();
+		/// <summary>Calls that a stand-in defers to the next frame, such as an ad that ends loading.</summary>
+		internal static readonly List<Action> nextFrame = new List<Action>();
 		static readonly Dictionary<string, MethodInfo> methods = new Dictionary<string, MethodInfo>();
 
 		static long frames;
@@ -67,6 +69,9 @@ namespace UnityEngine
 			{
 				if (!routine.Waiting && !routine.Step()) coroutines.Remove(routine);
 			}
+			Action[] calls = nextFrame.ToArray();
+			nextFrame.Clear();
+			foreach (Action call in calls) call();
 			Broadcast("LateUpdate");
 			Broadcast("OnGUI");
 
@@ -140,6 +145,7 @@ namespace UnityEngine
 			components.Clear();
 			pendingDestroy.Clear();
 			coroutines.Clear();
+			nextFrame.Clear();
 			frames = 0;
 			fixedSteps = 0;
 			Quitted = false;
