@@ -60,14 +60,15 @@ static class Game
 		return line == null ? null : line.Substring(parentAndLabel.Length + 2);
 	}
 
-	/// <summary>What the program prints on standard output while the action runs.</summary>
-	public static string Output(System.Action action)
+	/// <summary>What the program prints on standard output, or standard error, while the action runs.</summary>
+	public static string Output(System.Action action, bool standardError = false)
 	{
-		TextWriter previous = Console.Out;
+		TextWriter previous = standardError ? Console.Error : Console.Out;
+		Action<TextWriter> redirect = standardError ? Console.SetError : Console.SetOut;
 		StringWriter writer = new StringWriter();
-		Console.SetOut(writer);
+		redirect(writer);
 		try { action(); }
-		finally { Console.SetOut(previous); }
+		finally { redirect(previous); }
 		return writer.ToString();
 	}
 }

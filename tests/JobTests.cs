@@ -384,16 +384,7 @@ public class AdTests
 	[Fact]
 	public void BothAdsLoadUnclickedAndTheBannerMovesTheEventsBackgroundDown()
 	{
-		TextWriter previous = System.Console.Error;
-		StringWriter errors = new StringWriter();
-		System.Console.SetError(errors);
-		try
-		{
-			Game.Start();
-			Game.Wait(0.1f);
-		}
-		finally { System.Console.SetError(previous); }
-		string[] lines = errors.ToString().Split('\n');
+		string[] lines = Game.Output(() => { Game.Start(); Game.Wait(0.1f); }, true).Split('\n');
 		Assert.Equal(2, lines.Count(l => l.StartsWith("analytics: AdMob/Loaded/")));
 		Assert.DoesNotContain(lines, l => l.Contains("Clicked"));
 		Assert.True(AdController.Instance.IsBanner());

@@ -1,7 +1,8 @@
 // Stand-in only, not a Unity API: the engine's frame loop that calls the scripts' messages.
 // One frame is 1/30 s of game time: Start for components not yet started (in the order they were
 // added), FixedUpdate every 0.02 s with the physics step, Update, coroutines, the calls deferred to
-// this frame, LateUpdate, OnGUI, then the pending destroys. An exception thrown from a message is logged and the loop goes on.
+// this frame, LateUpdate, OnGUI, then the pending destroys. An exception thrown from a message is
+// logged and the loop goes on.
 using System;
 using System.Collections.Generic;
 using System.Reflection;
