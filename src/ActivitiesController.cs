@@ -47,10 +47,6 @@ public class ActivitiesController : MonoBehaviourSingleton<ActivitiesController>
 			// destroys it and it is recreated below with the new count in its text.
 			if(items.Find(a=>a.ID == iObj.gameObject.name && a.Count == iObj.Count) == null)
 			{
-				// Counts destroyed entries negatively, though destroyed entries are also never
-				// counted up; the counter is then only guaranteed non-zero when some qualifying
-				// item exists, since the two loops do not balance each other.
-				ItemCounter--;
 				// DestroyImmediate leaves the array slot null, which the matching loop below
 				// skips.
 				NGUITools.DestroyImmediate(iObj.gameObject);

@@ -30,6 +30,7 @@ public class AdController : MonoBehaviourSingleton<AdController>
 		}else if(Application.platform == RuntimePlatform.Android){
 			currentBannerID = AndroidBannerID;
 		}
+		if(bannerView != null) bannerView.Destroy();
 		bannerView = new BannerView(currentBannerID, AdSize.Banner, AdPosition.Top);
 		bannerView.AdOpened += HandleAdOpen;
 		bannerView.AdFailedToLoad += HandleAdFailedToLoad;

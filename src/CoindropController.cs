@@ -66,9 +66,9 @@ public class CoindropController : MiniGame {
 
 				}
 
-				// Once the dimmer is nearly clear the round ends and the revenue is paid; Started
-				// goes false first so this runs once.
-				if (Dimmer.GetValue () < 0.08f) 
+				// Once every coin is gone and the dimmer is nearly clear the round ends and the
+				// revenue is paid; Started goes false first so this runs once.
+				if (goingToEnd && Dimmer.GetValue () < 0.08f) 
 				{
 					Dimmer.SetValue (0);
 					Dimmer.EnableCollider (false);

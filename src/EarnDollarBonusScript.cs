@@ -40,9 +40,9 @@ public class EarnDollarBonusScript : MiniGame {
 
 		if (countdown <= 0)
 		{
-			// The round ends only after the label has faded out; until then it keeps shrinking and
-			// fading.
-			if (dollarLabel.color.a <= 0.001f) 
+			// The round ends only after the label has faded out and the dollars are paid; until then
+			// it keeps shrinking and fading.
+			if (dollarLabel.color.a <= 0.001f && totalDollars == 0) 
 			{
 				dollarLabel.gameObject.SetActive (false);
 				Dimmer.SetValue (0);

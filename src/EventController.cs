@@ -80,9 +80,8 @@ public class EventController : MonoBehaviourSingleton<EventController>
 
 		for(int i = 0; i<events.Count; i++)
 		{
-			// Picks random indexes, so an event can be picked twice or missed, and the pick count
-			// follows the list length as it changes.
-			Life.Event e = events[Random.Range(0, events.Count)];
+			// The pick count follows the list length as it changes.
+			Life.Event e = events[i];
 			if(e.Chance == 1.0f)
 			{
 				if((!e.Occured || !e.Once))

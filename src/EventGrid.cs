@@ -7,6 +7,8 @@ public class EventGrid : MonoBehaviour
 	[SerializeField]
 	public GameObject prefab;
 
+	private bool placeholderShown;
+
 	void OnEnable()
 	{
 		UpdateGrid();
@@ -16,9 +18,9 @@ public class EventGrid : MonoBehaviour
 	{
 		List<EventLog.LogMessage> logs = EventLog.GetAll();
 
-		// Rebuilds only when the log has more entries than rows; Destroy is deferred, so
-		// childCount still includes rows destroyed this frame.
-		if(logs.Count > transform.childCount)
+		// Rebuilds only when the log has more entries than message rows, the placeholder not
+		// counted; Destroy is deferred, so childCount still includes rows destroyed this frame.
+		if(logs.Count > transform.childCount - (placeholderShown ? 1 : 0))
 		{
 			UpdateGrid();
 		}
@@ -30,6 +32,7 @@ public class EventGrid : MonoBehaviour
 		    Destroy(childTransform.gameObject);
 
 		List<EventLog.LogMessage> messages = EventLog.GetAll();
+		placeholderShown = messages.Count == 0;
 
 		// With an empty log a single placeholder row is shown, with its share buttons hidden.
 		if(messages.Count == 0)

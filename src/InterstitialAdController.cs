@@ -30,6 +30,7 @@ public class InterstitialAdController : MonoBehaviourSingleton<InterstitialAdCon
         }else if(Application.platform == RuntimePlatform.Android){
             currentBannerID = AndroidInterBannerID;
         }
+        if (interstitialView != null) interstitialView.Destroy();
         interstitialView = new InterstitialAd(currentBannerID);
         
         AdRequest request = new AdRequest.Builder().Build();

@@ -51,7 +51,7 @@ public class MonoBehaviourSingleton<T> : MonoBehaviour where T: MonoBehaviour
 	protected virtual void Awake()
 	{
 		// Touching the instance from Awake lets subclasses register early.
-		Ping ();
+		(Instance as MonoBehaviourSingleton<T>).Ping ();
 	}
 
 }

@@ -112,7 +112,7 @@ public class ObjectivesController : MonoBehaviourSingleton<ObjectivesController>
 				    iObj.gameObject.SetActive (false);
 			    } else {
 				    
-				    if (!iObj.gameObject.activeInHierarchy) {
+				    if (!iObj.gameObject.activeInHierarchy || objective.Done != iObj.FindChild ("DoneText").gameObject.activeSelf) {
 					    // Skipped during Start so the initial fill does not mark the tab as new.
 					    if (initialized && !iObj.gameObject.activeSelf) {
 

@@ -204,6 +204,11 @@ public class ListTests
 		Assert.Equal(0.4f, GameObject.Find("Progress").GetComponent<UISlider>().value);
 		Assert.Contains("[CC000088]", Game.Shown("Job_artist_talent/Description"));
 		Assert.Equal(230f, Player.Money());
+		ItemWorkpieces.DestroyItemByID("Job_artist_talent");
+		ItemWorkpieces.GiveItemByID("Job_artist_street");
+		Game.Wait(2f);
+		Assert.NotNull(Game.Shown("Job_artist_street/Text"));
+		Assert.Null(Game.Shown("Panel_activities/NoActivities"));
 	}
 
 	[Fact]
@@ -213,12 +218,9 @@ public class ListTests
 		Game.Click("Tab_objectives");
 		Game.Wait(0.1f);
 		Assert.Equal("Reward: |      +$100", Game.Shown("Obj_collect_1k/Description"));
-		Game.Click("Tab_actions");
 		Player.ChangeMoney(800);
 		Game.Wait(2.1f);
 		Assert.Equal(1100f, Player.Money());
-		Game.Click("Tab_objectives");
-		Game.Wait(0.1f);
 		Assert.Equal("[s]" + LanguageManager.GetString("Obj_collect_1k") + "[/s]", Game.Shown("Obj_collect_1k/Text"));
 		Assert.Equal(LanguageManager.GetString("Done").ToUpper(), Game.Shown("Obj_collect_1k/DoneText"));
 		Assert.StartsWith("[s]Reward:", Game.Shown("Obj_collect_1k/Description"));
@@ -256,6 +258,8 @@ public class EventsTests
 		Game.Wait(0.1f);
 		Assert.Equal(new[] { "EventRow/Text: " + LanguageManager.GetString("Label_no_events") }, Game.Show().Where(l => l.StartsWith("EventRow/")));
 		EventWorkpieces.DoEventByID("Event_found_coins");
+		Game.Wait(0.1f);
+		Assert.Equal(LanguageManager.GetString("Event_found_coins"), Game.Shown("EventRow/Text"));
 		Player.Instance.OnTurn();
 		EventWorkpieces.DoEventByID("Event_won_lottery");
 		Game.Wait(0.1f);
@@ -343,6 +347,10 @@ public class MiniGameTests
 		Game.Wait(2f);
 		Assert.InRange(Player.Money(), 210.1f, 211f);
 		Assert.Null(Game.Shown("EarnDollar/Dollars"));
+		float before = Player.Money();
+		for (int i = 0; i < 28; i++) { Game.Click("Action_earn_dollar"); Game.Wait(1 / 30f); }
+		Game.Wait(3f);
+		Assert.True(Player.Money() >= before + 28);
 	}
 
 	[Fact]

@@ -86,6 +86,32 @@ public class ActionTests
 	}
 }
 
+public class ItemTests
+{
+	[Fact]
+	public void DestroyingAnUnownedItemKeepsItsCountAtZero()
+	{
+		Game.ResetModel();
+		ItemWorkpieces.DestroyItemByID("Item_nogroup_bycicle");
+		ItemWorkpieces.GiveItemByID("Item_nogroup_bycicle");
+		Assert.Equal(1, ItemWorkpieces.GetItemByID("Item_nogroup_bycicle").Count);
+	}
+
+	[Fact]
+	public void PreviewWithoutADoDelegateCanDoAndAFlagFromAnEarlierPreviewIsCleared()
+	{
+		Game.ResetModel();
+		Item item = new Item("Item_test", "Item_test_desc", string.Empty, 1, Item.Type.item, i => true, null);
+		Assert.True(item.CheckDo());
+		Assert.False(item.check);
+		bool pay = true;
+		Action action = new Action("Action_test", "Action_test_desc", a => true, a => { if (pay) a.ChangeMoney(-1000); }, Action.Categories.none, false);
+		Assert.False(action.CheckDo());
+		pay = false;
+		Assert.True(action.CheckDo());
+	}
+}
+
 public class PlayerTests
 {
 	[Fact]

@@ -198,7 +198,7 @@ public class Item {
 	
 	public void Destroy()
 	{
-		if(Destroyable && Count >= 0)
+		if(Destroyable && Count > 0)
 		{
 			Count--;
 			OnLeft();
@@ -250,7 +250,7 @@ public class Item {
 		// During a preview (check is true) the do delegate runs even if OnCheck fails or Count is
 		// 0, so effects can be shown for items not yet owned. The OnDo totals are cleared only
 		// before a real run.
-		if((OnCheck() && Count >0 && m_onDoDelegate != null) || check)
+		if(((OnCheck() && Count >0) || check) && m_onDoDelegate != null)
 		{			
 			if(!check)
 			{
@@ -342,6 +342,11 @@ public class Item {
 		
 		addItemsIDs.Clear();
 		removeItemsIDs.Clear();
+
+		notEnoughMoney = false;
+		notEnoughEnergy = false;
+		notEnoughFood = false;
+		notEnoughMood = false;
 		
 		// While check is true, the Change* and item methods record values into the preview fields
 		// instead of changing the player, and Progress writes are ignored.
@@ -369,6 +374,11 @@ public class Item {
 		
 		addItemsIDs.Clear();
 		removeItemsIDs.Clear();
+
+		notEnoughMoney = false;
+		notEnoughEnergy = false;
+		notEnoughFood = false;
+		notEnoughMood = false;
 		
 		check = true;
 		OnGet();
@@ -391,6 +401,11 @@ public class Item {
 		
 		addItemsIDs.Clear();
 		removeItemsIDs.Clear();
+
+		notEnoughMoney = false;
+		notEnoughEnergy = false;
+		notEnoughFood = false;
+		notEnoughMood = false;
 		
 		check = true;
 		OnLeft();

@@ -2,6 +2,7 @@
 // a blank placeholder that loads on the next engine frame, as a network load ends later, and raises
 // AdLoaded to those subscribed by then. A banner's Show makes it visible and raises nothing
 // (AdOpened is the player's tap on it); an interstitial's Show raises AdOpened, then it closes at once.
+// Destroy drops the ad's handlers, so it raises nothing more.
 using System;
 using UnityEngine;
 
@@ -62,6 +63,15 @@ namespace GoogleMobileAds.Api
 		protected void Closed()
 		{
 			if (AdClosed != null) AdClosed(this, EventArgs.Empty);
+		}
+
+		/// <summary>Releases the ad: it raises nothing more.</summary>
+		public void Destroy()
+		{
+			AdLoaded = null;
+			AdFailedToLoad = null;
+			AdOpened = null;
+			AdClosed = null;
 		}
 	}
 
