@@ -146,8 +146,8 @@ public class ActivitiesController : MonoBehaviourSingleton<ActivitiesController>
 			if(item.requireEnergy != 0)
 				description += (description != string.Empty ? "\n" : string.Empty) + "   • "+ LanguageManager.GetString("Energy") +" "+ item.requireEnergy.ToString("+#;-#");
 
-			if(item.valСhangeMaxEnergy != 0)
-				description += (description != string.Empty ? "\n" : string.Empty) + "   • "+ LanguageManager.GetString("MaxEnergy") +" "+ item.valСhangeMaxEnergy.ToString("+#;-#");
+			if(item.valChangeMaxEnergy != 0)
+				description += (description != string.Empty ? "\n" : string.Empty) + "   • "+ LanguageManager.GetString("MaxEnergy") +" "+ item.valChangeMaxEnergy.ToString("+#;-#");
 
 
 			if(item.requireFood != 0)
@@ -184,8 +184,8 @@ public class ActivitiesController : MonoBehaviourSingleton<ActivitiesController>
 			if(item.requireEnergyOnDo != 0)
 				description += (description != string.Empty && description != "[CC000088]" && description != "[00CC0088]" ? "\n" : string.Empty) + "   • "+ LanguageManager.GetString("Energy") +" "+ item.requireEnergyOnDo.ToString("+0.#;-0.#")+" \\ "+ LanguageManager.GetString("day");
 
-			if(item.valСhangeMaxEnergyOnDo != 0)
-				description += (description != string.Empty && description != "[CC000088]" && description != "[00CC0088]" ? "\n" : string.Empty) + "   • "+ LanguageManager.GetString("MaxEnergy") +" "+ item.valСhangeMaxEnergyOnDo.ToString("+0.#;-0.#")+" \\ "+ LanguageManager.GetString("day");
+			if(item.valChangeMaxEnergyOnDo != 0)
+				description += (description != string.Empty && description != "[CC000088]" && description != "[00CC0088]" ? "\n" : string.Empty) + "   • "+ LanguageManager.GetString("MaxEnergy") +" "+ item.valChangeMaxEnergyOnDo.ToString("+0.#;-0.#")+" \\ "+ LanguageManager.GetString("day");
 
 
 			if(item.requireFoodOnDo != 0)

@@ -129,9 +129,9 @@ public class ItemController : MonoBehaviourSingleton<ItemController>
             if (item.requireEnergy != 0.0f)
                 destText += (destText != string.Empty ? "\n" : string.Empty) +
                             "   • " + Life.LanguageManager.GetString("Energy") + " " + item.requireEnergy.ToString("+#;-#");
-            if (item.valСhangeMaxEnergy != 0.0f)
+            if (item.valChangeMaxEnergy != 0.0f)
                 destText += (destText != string.Empty ? "\n" : string.Empty) +
-                            "   • " + Life.LanguageManager.GetString("MaxEnergy") + " " + item.valСhangeMaxEnergy.ToString("+#;-#");
+                            "   • " + Life.LanguageManager.GetString("MaxEnergy") + " " + item.valChangeMaxEnergy.ToString("+#;-#");
             if (item.requireFood != 0.0f)
                 destText += (destText != string.Empty ? "\n" : string.Empty) +
                                   "   • " + Life.LanguageManager.GetString("Food") + " " + item.requireFood.ToString("+#;-#");
@@ -157,9 +157,9 @@ public class ItemController : MonoBehaviourSingleton<ItemController>
             if (item.requireEnergyOnDo != 0.0f)
                 destText += (destText != string.Empty && destText != "[CC000088]" && destText != "[00CC0088]" ? "\n" : string.Empty) +
                             "   • " + Life.LanguageManager.GetString("Energy") + " " + item.requireEnergyOnDo.ToString("+0.#;-0.#") + " \\ " + Life.LanguageManager.GetString("day");
-            if (item.valСhangeMaxEnergyOnDo != 0.0f)
+            if (item.valChangeMaxEnergyOnDo != 0.0f)
                 destText += (destText != string.Empty && destText != "[CC000088]" && destText != "[00CC0088]" ? "\n" : string.Empty) +
-                            "   • " + Life.LanguageManager.GetString("MaxEnergy") + " " + item.valСhangeMaxEnergyOnDo.ToString("+0.#;-0.#") + " \\ " + Life.LanguageManager.GetString("day");
+                            "   • " + Life.LanguageManager.GetString("MaxEnergy") + " " + item.valChangeMaxEnergyOnDo.ToString("+0.#;-0.#") + " \\ " + Life.LanguageManager.GetString("day");
             if (item.requireFoodOnDo != 0.0f)
                 destText += (destText != string.Empty && destText != "[CC000088]" && destText != "[00CC0088]" ? "\n" : string.Empty) +
                                   "   • " + Life.LanguageManager.GetString("Food") + " " + item.requireFoodOnDo.ToString("+0.#;-0.#") + " \\ " + Life.LanguageManager.GetString("day");

@@ -50,7 +50,7 @@ public class ObjectivesController : MonoBehaviourSingleton<ObjectivesController>
 
 			var desc = gm.transform.FindChild("Description").GetComponent<UILabel>();
 			descUndoneColor = desc.color;
-			if (item.addItemsIDs.Count > 0 || item.requireMoney != 0 || item.requireMood != 0 || item.requireFood != 0 || item.requireEnergy != 0 || item.valСhangeMaxEnergy != 0 || item.valChangeMaxFood != 0 || item.valChangeMaxMood != 0) {
+			if (item.addItemsIDs.Count > 0 || item.requireMoney != 0 || item.requireMood != 0 || item.requireFood != 0 || item.requireEnergy != 0 || item.valChangeMaxEnergy != 0 || item.valChangeMaxFood != 0 || item.valChangeMaxMood != 0) {
 				string itemRequestText = LanguageManager.GetString ("Reward");
 				if (item.requireMoney != 0) {
 					itemRequestText += "\n     " + item.requireMoney.ToString("+$#,#.#;-$#,#.#", CultureInfo.InvariantCulture);
@@ -58,8 +58,8 @@ public class ObjectivesController : MonoBehaviourSingleton<ObjectivesController>
 				if (item.requireEnergy != 0) {
 					itemRequestText += "\n   • " + LanguageManager.GetString ("Energy") + " " + item.requireEnergy.ToString("+#;-#");
 				}
-				if (item.valСhangeMaxEnergy != 0) {
-					itemRequestText += "\n   • " + LanguageManager.GetString ("MaxEnergy") + " " + item.valСhangeMaxEnergy.ToString("+#;-#");
+				if (item.valChangeMaxEnergy != 0) {
+					itemRequestText += "\n   • " + LanguageManager.GetString ("MaxEnergy") + " " + item.valChangeMaxEnergy.ToString("+#;-#");
 				}
 				if (item.requireFood != 0) {
 					itemRequestText += "\n   • " + LanguageManager.GetString ("Food") + " " + item.requireFood.ToString("+#;-#");
@@ -162,7 +162,7 @@ public class ObjectivesController : MonoBehaviourSingleton<ObjectivesController>
 						    desc.color = descUndoneColor;
 
 						    objective.CheckDo ();
-						    if (objective.addItemsIDs.Count > 0 || objective.requireMoney != 0 || objective.requireMood != 0 || objective.requireFood != 0 || objective.requireEnergy != 0 || objective.valСhangeMaxEnergy != 0 || objective.valChangeMaxFood != 0 || objective.valChangeMaxMood != 0) {
+						    if (objective.addItemsIDs.Count > 0 || objective.requireMoney != 0 || objective.requireMood != 0 || objective.requireFood != 0 || objective.requireEnergy != 0 || objective.valChangeMaxEnergy != 0 || objective.valChangeMaxFood != 0 || objective.valChangeMaxMood != 0) {
 							    string itemRequestText = LanguageManager.GetString ("Reward");
 							    if (objective.requireMoney != 0) {
 								    itemRequestText += "\n     " + objective.requireMoney.ToString ("+$#,#.#;-$#,#.#", CultureInfo.InvariantCulture);
@@ -170,8 +170,8 @@ public class ObjectivesController : MonoBehaviourSingleton<ObjectivesController>
 							    if (objective.requireEnergy != 0) {
 								    itemRequestText += "\n   • " + LanguageManager.GetString ("Energy") + " " + objective.requireEnergy.ToString ("+#;-#");
 							    }
-							    if (objective.valСhangeMaxEnergy != 0) {
-								    itemRequestText += "\n   • " + LanguageManager.GetString ("MaxEnergy") + " " + objective.valСhangeMaxEnergy.ToString ("+#;-#");
+							    if (objective.valChangeMaxEnergy != 0) {
+								    itemRequestText += "\n   • " + LanguageManager.GetString ("MaxEnergy") + " " + objective.valChangeMaxEnergy.ToString ("+#;-#");
 							    }
 							    if (objective.requireFood != 0) {
 								    itemRequestText += "\n   • " + LanguageManager.GetString ("Food") + " " + objective.requireFood.ToString ("+#;-#");

@@ -29,7 +29,7 @@ public class Item {
 	public float requireFood = 0;
 	public float requireMood = 0;
 
-	public float valСhangeMaxEnergy = 0;
+	public float valChangeMaxEnergy = 0;
 	public float valChangeMaxFood = 0;
 	public float valChangeMaxMood = 0;
 	#endregion
@@ -41,7 +41,7 @@ public class Item {
 	public float requireFoodOnDo = 0;
 	public float requireMoodOnDo = 0;
 
-	public float valСhangeMaxEnergyOnDo = 0;
+	public float valChangeMaxEnergyOnDo = 0;
 	public float valChangeMaxFoodOnDo = 0;
 	public float valChangeMaxMoodOnDo = 0;
 	#endregion
@@ -260,7 +260,7 @@ public class Item {
 				requireFoodOnDo = 0;
 				requireMoodOnDo = 0;
 				
-				valСhangeMaxEnergyOnDo = 0;
+				valChangeMaxEnergyOnDo = 0;
 				valChangeMaxFoodOnDo = 0;
 				valChangeMaxMoodOnDo = 0;
 			}
@@ -336,7 +336,7 @@ public class Item {
 		requireFood = 0;
 		requireMood = 0;
 
-		valСhangeMaxEnergy = 0;
+		valChangeMaxEnergy = 0;
 		valChangeMaxFood = 0;
 		valChangeMaxMood = 0;
 		
@@ -368,7 +368,7 @@ public class Item {
 		requireFood = 0;
 		requireMood = 0;
 		
-		valСhangeMaxEnergy = 0;
+		valChangeMaxEnergy = 0;
 		valChangeMaxFood = 0;
 		valChangeMaxMood = 0;
 		
@@ -395,7 +395,7 @@ public class Item {
 		requireFood = 0;
 		requireMood = 0;
 		
-		valСhangeMaxEnergy = 0;
+		valChangeMaxEnergy = 0;
 		valChangeMaxFood = 0;
 		valChangeMaxMood = 0;
 		
@@ -525,11 +525,11 @@ public class Item {
 	{
 		if(check)
 		{
-			valСhangeMaxEnergy = val;
+			valChangeMaxEnergy = val;
 		}
 		else
 		{
-			valСhangeMaxEnergyOnDo = val;
+			valChangeMaxEnergyOnDo = val;
 			Player.ChangeMaxEnergy(val);
 		}
 	}
