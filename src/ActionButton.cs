@@ -12,7 +12,7 @@ public class ActionButton : MonoBehaviour
 
 	public void SetText(string text)
 	{
-		UILabel lbl = transform.FindChild("Text").GetComponent<UILabel>() as UILabel;
+		UILabel lbl = transform.FindChild("Text").GetComponent<UILabel>();
 		lbl.text = text;
 	}
 
@@ -21,7 +21,7 @@ public class ActionButton : MonoBehaviour
 	/// </summary>
 	public void SetMoney(float money)
 	{
-		UILabel lbl = transform.FindChild("Money").GetComponent<UILabel>() as UILabel;
+		UILabel lbl = transform.FindChild("Money").GetComponent<UILabel>();
 		lbl.text = money != 0 ? money.ToString("+$#,#.#;-$#,#.#", CultureInfo.InvariantCulture) : string.Empty;
 	}
 

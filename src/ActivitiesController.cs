@@ -79,7 +79,7 @@ public class ActivitiesController : MonoBehaviourSingleton<ActivitiesController>
 			if(finded)
 				continue;
 
-			GameObject obj = (GameObject)NGUITools.AddChild(grid, prefab);
+			GameObject obj = NGUITools.AddChild(grid, prefab);
 			ItemObject iO = obj.GetComponent<ItemObject>();
 
 			string text = LanguageManager.GetString(item.ID);

@@ -100,7 +100,7 @@ public class CoindropController : MiniGame {
 		if (c == null)
 		{
 			c = NGUITools.AddChild(gameObject, coinPrefab).GetComponent<CoindropCoin>();
-			coins.Add(c.GetComponent<CoindropCoin>());
+			coins.Add(c);
 		}
 		// X is within ±0.5 and Y is between 1.1 and 2.3, so coins start above the view at
 		// staggered heights.

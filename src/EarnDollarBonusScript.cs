@@ -101,7 +101,7 @@ public class EarnDollarBonusScript : MiniGame {
 		totalDollars++;
 		clicksPerSecond++;
 		// Faster tapping grows the multiplier more, with diminishing gains as it rises.
-		multiplier += (float)clicksPerSecond/6.24f/(multiplier*400.34f);
+		multiplier += clicksPerSecond/6.24f/(multiplier*400.34f);
 		dollarLabel.text = totalDollars.ToString ("+$#;-$#", CultureInfo.InvariantCulture);
 		// Shows the multiplier only once it is visibly above 1.
 		if (multiplier >= 1.01f)

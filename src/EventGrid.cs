@@ -37,7 +37,7 @@ public class EventGrid : MonoBehaviour
 		// With an empty log a single placeholder row is shown, with its share buttons hidden.
 		if(messages.Count == 0)
 		{
-			GameObject obj = (GameObject)NGUITools.AddChild(gameObject, prefab);
+			GameObject obj = NGUITools.AddChild(gameObject, prefab);
 			UILabel label = obj.transform.FindChild("Text").GetComponent<UILabel>();
 			
 			string text = LanguageManager.GetString("Label_no_events");
@@ -72,7 +72,7 @@ public class EventGrid : MonoBehaviour
 		{
 			var message = messages[i-1];
 
-			GameObject obj = (GameObject)NGUITools.AddChild(gameObject, prefab);
+			GameObject obj = NGUITools.AddChild(gameObject, prefab);
 			UILabel label = obj.transform.FindChild("Text").GetComponent<UILabel>();
 			
 			string text = LanguageManager.GetString(message.eventID);

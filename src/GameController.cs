@@ -206,9 +206,8 @@ public class GameController : MonoBehaviourSingleton<GameController>
 
     internal static void ShareToTwitter(string textToDisplay)
     {
-        // The double negation uses Unity's object-to-bool conversion, so a destroyed analytics
-        // component counts as absent.
-        if(!!MonoBehaviourSingleton<GameController>.Instance.googleAnalytics)
+        // Unity's object-to-bool conversion counts a destroyed analytics component as absent.
+        if(MonoBehaviourSingleton<GameController>.Instance.googleAnalytics)
             MonoBehaviourSingleton<GameController>.Instance.googleAnalytics.LogEvent(new EventHitBuilder()
                     .SetEventCategory("Share")
                     .SetEventAction("Twitter")
@@ -218,14 +217,14 @@ public class GameController : MonoBehaviourSingleton<GameController>
         // The handle and store link are appended to the tweet text before the whole text is
         // escaped.
         Application.OpenURL(TWITTER_ADDRESS +
-                            "?text=" + WWW.EscapeURL(textToDisplay.ToString() + "\n@sample_handle\n" + 
+                            "?text=" + WWW.EscapeURL(textToDisplay + "\n@sample_handle\n" + 
                                 "https://play.google.com/store/apps/details?id=com.belsara.life") +
                             "&amp;lang=" + WWW.EscapeURL(TWEET_LANGUAGE));
     }
 
     internal static void ShareToFacebook(string captionParameter, string descriptionParameter)
     {
-        if(!!MonoBehaviourSingleton<GameController>.Instance.googleAnalytics)
+        if(MonoBehaviourSingleton<GameController>.Instance.googleAnalytics)
             MonoBehaviourSingleton<GameController>.Instance.googleAnalytics.LogEvent(new EventHitBuilder()
                     .SetEventCategory("Share")
                     .SetEventAction("Facebook")

@@ -104,10 +104,10 @@ public class ItemController : MonoBehaviourSingleton<ItemController>
         }
 		// The empty-list label appears when none of the listed types are owned.
 		if(itemCount == 0){
-			if(!!labelNoItems && !labelNoItems.activeSelf)
+			if(labelNoItems && !labelNoItems.activeSelf)
 				labelNoItems.SetActive(true);
 		}else{
-			if(!!labelNoItems && labelNoItems.activeSelf)
+			if(labelNoItems && labelNoItems.activeSelf)
 				labelNoItems.SetActive(false);
 		}
 	}

@@ -7,7 +7,7 @@ public class ItemObject : MonoBehaviour
 	
 	public void SetText(string text)
 	{
-		UILabel lbl = transform.FindChild("Text").GetComponent<UILabel>() as UILabel;
+		UILabel lbl = transform.FindChild("Text").GetComponent<UILabel>();
 		lbl.text = text;
 	}
 	
@@ -17,7 +17,7 @@ public class ItemObject : MonoBehaviour
 	/// </summary>
 	public void Update(){
 		if(item != null && item.Improvable){
-			UISlider sld = transform.FindChild("Progress").GetComponent<UISlider>() as UISlider;
+			UISlider sld = transform.FindChild("Progress").GetComponent<UISlider>();
 			if(sld != null){
 				sld.gameObject.SetActive(true);
 				sld.value = item.Progress;

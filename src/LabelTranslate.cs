@@ -10,7 +10,7 @@ public class LabelTranslate : MonoBehaviour
 	// Use this for initialization
 	void Start ()
 	{
-        label = GetComponent<UILabel>() as UILabel;
+        label = GetComponent<UILabel>();
 
 		// An empty textID takes the label's current text as its lookup key.
 		if ( textID == string.Empty && label != null){

@@ -6,7 +6,7 @@ public class MenuLogger : MonoBehaviour {
 
 	// Use this for initialization
 	void Start () {
-		lbl = GetComponent<UILabel>() as UILabel;
+		lbl = GetComponent<UILabel>();
 	}
 	
 	// Update is called once per frame

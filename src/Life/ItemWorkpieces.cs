@@ -468,14 +468,14 @@ namespace Life
             }, null));
             // The check asks for more than 30 energy per course owned, which covers the worst roll
             // below: with 3 courses it needs over 90 energy.
-            AddItem(new Item("Item_nogroup_golf_course", "Item_nogroup_golf_course_desc", "Group_item_nogroup", 1, 99, true, Item.Type.item, (Item item) => Player.Energy() > 30f * (float)item.Count, delegate (Item item)
+            AddItem(new Item("Item_nogroup_golf_course", "Item_nogroup_golf_course_desc", "Group_item_nogroup", 1, 99, true, Item.Type.item, (Item item) => Player.Energy() > 30f * item.Count, delegate (Item item)
             {
                 // Random.Range with int arguments excludes the upper bound, so num runs from 1 to
                 // Count. For Count 3, num is 1, 2 or 3, giving 1200 to 3600 income and 30 to 90
                 // energy spent.
                 int num = Random.Range(1, item.Count + 1);
                 item.ChangeDayIncome(1200 * num);
-                item.ChangeEnergy(-30f * (float)num);
+                item.ChangeEnergy(-30f * num);
                 // The max mood and max energy gains are fixed per action and do not scale with the
                 // roll.
                 item.ChangeMaxMood(0.1f);
@@ -486,15 +486,15 @@ namespace Life
             {
             }, null));
             // The check needs more than 15 energy per yacht, the most the action below can take.
-            AddItem(new Item("Item_nogroup_yacht", "Item_nogroup_yacht_desc", "Group_item_nogroup", 1, 99, true, Item.Type.job, (Item item) => Player.Energy() > 15f * (float)item.Count, delegate (Item item)
+            AddItem(new Item("Item_nogroup_yacht", "Item_nogroup_yacht_desc", "Group_item_nogroup", 1, 99, true, Item.Type.job, (Item item) => Player.Energy() > 15f * item.Count, delegate (Item item)
             {
                 // num is between 1 and Count; with 2 yachts, a roll of 2 gives 1000 income, costs
                 // 30 energy, adds 6 mood and 0.1 max mood.
                 int num = Random.Range(1, item.Count + 1);
                 item.ChangeDayIncome(500 * num);
-                item.ChangeEnergy(-15f * (float)num);
+                item.ChangeEnergy(-15f * num);
                 item.ChangeMood(3 * num);
-                item.ChangeMaxMood(0.05f * (float)num);
+                item.ChangeMaxMood(0.05f * num);
             }, delegate (Item item)
             {
             }, delegate (Item item)
@@ -509,13 +509,13 @@ namespace Life
             }, null));
             // The check needs more than 1.5 energy per bicycle owned, matching the largest
             // possible cost of the roll below.
-            AddItem(new Item("Item_nogroup_bycicle", "Item_nogroup_bycicle_desc", "Group_item_nogroup", 1, 10000, true, Item.Type.job, (Item item) => Player.Energy() > 1.5f * (float)item.Count, delegate (Item item)
+            AddItem(new Item("Item_nogroup_bycicle", "Item_nogroup_bycicle_desc", "Group_item_nogroup", 1, 10000, true, Item.Type.job, (Item item) => Player.Energy() > 1.5f * item.Count, delegate (Item item)
             {
                 // num is between 1 and Count; for 100 bicycles the action earns 3 to 300 and costs
                 // 1.5 to 150 energy.
                 int num = Random.Range(1, item.Count + 1);
                 item.ChangeDayIncome(3 * num);
-                item.ChangeEnergy(-1.5f * (float)num);
+                item.ChangeEnergy(-1.5f * num);
             }, delegate (Item item)
             {
             }, delegate (Item item)
