@@ -18,9 +18,9 @@ public class Dimmer : MonoBehaviourSingleton<Dimmer>
 	
 	public static void SetValue(float v)
 	{
-		if(MonoBehaviourSingleton<Dimmer>.Instance.sprt != null)
+		if(Instance.sprt != null)
 		{
-			UISprite s = MonoBehaviourSingleton<Dimmer>.Instance.sprt;
+			UISprite s = Instance.sprt;
 			// Alpha changes keep the colour; SetColor below keeps the alpha.
 			s.color = new Color(s.color.r, s.color.g, s.color.b, v);
 		}
@@ -28,18 +28,18 @@ public class Dimmer : MonoBehaviourSingleton<Dimmer>
 	
 	public static void SetColor(Color c)
 	{
-		if(MonoBehaviourSingleton<Dimmer>.Instance.sprt != null)
+		if(Instance.sprt != null)
 		{
-			UISprite s = MonoBehaviourSingleton<Dimmer>.Instance.sprt;
+			UISprite s = Instance.sprt;
 			s.color = new Color(c.r, c.g, c.b, s.color.a);
 		}
 	}
 	
 	public static Color GetColor()
 	{
-		if(MonoBehaviourSingleton<Dimmer>.Instance.sprt != null)
+		if(Instance.sprt != null)
 		{
-			return MonoBehaviourSingleton<Dimmer>.Instance.sprt.color;
+			return Instance.sprt.color;
 		}
 		
 		return Color.black;
@@ -47,9 +47,9 @@ public class Dimmer : MonoBehaviourSingleton<Dimmer>
 	
 	public static float GetValue()
 	{
-		if(MonoBehaviourSingleton<Dimmer>.Instance.sprt != null)
+		if(Instance.sprt != null)
 		{
-			return MonoBehaviourSingleton<Dimmer>.Instance.sprt.color.a;
+			return Instance.sprt.color.a;
 		}
 		
 		return 0;
@@ -57,25 +57,25 @@ public class Dimmer : MonoBehaviourSingleton<Dimmer>
 
 	public static void EnableCollider(bool enable)
 	{
-		if(MonoBehaviourSingleton<Dimmer>.Instance.gameObject.GetComponent<Collider2D>() != null)
+		if(Instance.gameObject.GetComponent<Collider2D>() != null)
 		{
 			// Every enable pauses, but unpausing happens only when the collider was actually
 			// enabled, so repeated disables do not unpause twice.
 			if(enable)
-				MonoBehaviourSingleton<GameController>.Instance.Pause();
+				GameController.Instance.Pause();
 			else
-				if(MonoBehaviourSingleton<Dimmer>.Instance.gameObject.GetComponent<Collider2D>().enabled && !enable)
-					MonoBehaviourSingleton<GameController>.Instance.UnPause();
+				if(Instance.gameObject.GetComponent<Collider2D>().enabled && !enable)
+					GameController.Instance.UnPause();
 
-			MonoBehaviourSingleton<Dimmer>.Instance.gameObject.GetComponent<Collider2D>().enabled = enable;
+			Instance.gameObject.GetComponent<Collider2D>().enabled = enable;
 		}
 	}
 
 	public static bool IsColliderEnabled()
 	{
-		if(MonoBehaviourSingleton<Dimmer>.Instance.gameObject.GetComponent<Collider2D>() != null)
+		if(Instance.gameObject.GetComponent<Collider2D>() != null)
 		{
-			return MonoBehaviourSingleton<Dimmer>.Instance.gameObject.GetComponent<Collider2D>().enabled;
+			return Instance.gameObject.GetComponent<Collider2D>().enabled;
 		}
 
 		return false;

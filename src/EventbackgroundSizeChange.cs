@@ -32,10 +32,10 @@ public class EventbackgroundSizeChange : MonoBehaviour
 	void Update () 
 	{
 		// Recalculates only when banner state, orientation or UI scale changes.
-		if(banner != MonoBehaviourSingleton<AdController>.Instance.IsBanner() || orient != Screen.orientation || multi != root.pixelSizeAdjustment)
+		if(banner != AdController.Instance.IsBanner() || orient != Screen.orientation || multi != root.pixelSizeAdjustment)
 		{
 			
-			banner = MonoBehaviourSingleton<AdController>.Instance.IsBanner();
+			banner = AdController.Instance.IsBanner();
 			orient = Screen.orientation;
 			multi = root.pixelSizeAdjustment;
 
@@ -55,7 +55,7 @@ public class EventbackgroundSizeChange : MonoBehaviour
 
 		// Puts the offset back if the anchor was reset to its default while a banner is still
 		// shown.
-		if(sprt.topAnchor.absolute == defaultSize && MonoBehaviourSingleton<AdController>.Instance.IsBanner())
+		if(sprt.topAnchor.absolute == defaultSize && AdController.Instance.IsBanner())
 		{
 			multi = root.pixelSizeAdjustment;
 			sprt.topAnchor.absolute = defaultSize + (int)Math.Ceiling(80*multi);

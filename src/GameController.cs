@@ -207,8 +207,8 @@ public class GameController : MonoBehaviourSingleton<GameController>
     internal static void ShareToTwitter(string textToDisplay)
     {
         // Unity's object-to-bool conversion counts a destroyed analytics component as absent.
-        if(MonoBehaviourSingleton<GameController>.Instance.googleAnalytics)
-            MonoBehaviourSingleton<GameController>.Instance.googleAnalytics.LogEvent(new EventHitBuilder()
+        if(GameController.Instance.googleAnalytics)
+            GameController.Instance.googleAnalytics.LogEvent(new EventHitBuilder()
                     .SetEventCategory("Share")
                     .SetEventAction("Twitter")
                     .SetEventLabel(textToDisplay)
@@ -224,8 +224,8 @@ public class GameController : MonoBehaviourSingleton<GameController>
 
     internal static void ShareToFacebook(string captionParameter, string descriptionParameter)
     {
-        if(MonoBehaviourSingleton<GameController>.Instance.googleAnalytics)
-            MonoBehaviourSingleton<GameController>.Instance.googleAnalytics.LogEvent(new EventHitBuilder()
+        if(GameController.Instance.googleAnalytics)
+            GameController.Instance.googleAnalytics.LogEvent(new EventHitBuilder()
                     .SetEventCategory("Share")
                     .SetEventAction("Facebook")
                     .SetEventLabel(descriptionParameter)
