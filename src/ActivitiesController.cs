@@ -135,8 +135,7 @@ public class ActivitiesController : MonoBehaviourSingleton<ActivitiesController>
 	{
 		if(lbl != null)
 		{
-			string description = string.Empty;
-			description += LanguageManager.GetString(item.DescriptionID);
+			string description = LanguageManager.GetString(item.DescriptionID);
 			// Called before reading requireMoney, presumably so the item refreshes its requirement
 			// values.
 			item.CheckGet();

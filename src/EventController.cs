@@ -18,11 +18,7 @@ public class EventController : MonoBehaviourSingleton<EventController>
 	// Use this for initialization
 	void Start () 
 	{	
-		string text = string.Empty;
-
-		text = LanguageManager.GetString("Label_events");
-
-		eventLabel.text = text;
+		eventLabel.text = LanguageManager.GetString("Label_events");
 	}
 	
 	// Update is called once per frame
@@ -41,9 +37,7 @@ public class EventController : MonoBehaviourSingleton<EventController>
 			}
 			else
 			{
-				string text = string.Empty;
-			
-				text = LanguageManager.GetString(messages[0].eventID);
+				string text = LanguageManager.GetString(messages[0].eventID);
 
 				bool italic = text.EndsWith("[/i]");
 
@@ -66,10 +60,8 @@ public class EventController : MonoBehaviourSingleton<EventController>
 		}
 		else if(!eventLabel.GetComponent<Animation>().isPlaying && !isDefault)
 		{
-			string text = string.Empty;
 			eventLabel.GetComponent<Animation>().Play("Event_in");
-			text = LanguageManager.GetString("Label_events");
-			eventLabel.text = text;
+			eventLabel.text = LanguageManager.GetString("Label_events");
 			isDefault = true;
 		}
 	}

@@ -34,11 +34,10 @@ public class ItemController : MonoBehaviourSingleton<ItemController>
 
 		//delete extra objects
 		foreach(ItemObject i in itemObjectList){
-			ItemObject iObj = i;
 			// A row survives only if an owned item has the same ID and the same Count. A count
 			// change destroys the row, and the loop below recreates it with the new title and
 			// marks the tab new.
-			if(itemList.Find((Life.Item a) => a.ID == iObj.gameObject.name && a.Count == iObj.Count) == null){
+			if(itemList.Find((Life.Item a) => a.ID == i.gameObject.name && a.Count == i.Count) == null){
 				// DestroyImmediate leaves destroyed entries in itemObjectList; Unity's == null
 				// treats them as null, which the check in the next loop depends on.
 				NGUITools.DestroyImmediate(i.gameObject);
@@ -120,8 +119,7 @@ public class ItemController : MonoBehaviourSingleton<ItemController>
     void UpdateDescription(UILabel lbl, Life.Item item){
         if(lbl != null)
         {
-            string destText = string.Empty;
-            destText += Life.LanguageManager.GetString(item.DescriptionID);
+            string destText = Life.LanguageManager.GetString(item.DescriptionID);
             item.CheckGet();
             if (item.requireMoney != 0.0f)
                 destText += (destText != string.Empty ? "\n" : string.Empty) +

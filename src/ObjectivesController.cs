@@ -42,8 +42,7 @@ public class ObjectivesController : MonoBehaviourSingleton<ObjectivesController>
             var textLabel = gm.transform.FindChild("Text").GetComponent<UILabel>();
             // The row colours are captured from the prefab so undone rows can be restored later.
             textUndoneColor = textLabel.color;
-			var textID = LanguageManager.GetString (item.ID);
-			textLabel.text = textID;
+			textLabel.text = LanguageManager.GetString (item.ID);
 			gm.transform.FindChild("DoneText").GetComponent<UILabel>().text = LanguageManager.GetString ("Done").ToUpper();
 			// CheckDo runs before the reward fields are read.
 			item.CheckDo ();
@@ -134,17 +133,14 @@ public class ObjectivesController : MonoBehaviourSingleton<ObjectivesController>
 						    done.SetActive (true);
 						    var bgm = iObj.FindChild ("Background").GetComponent<UISprite> ();
 						    bgm.color = backgroundDoneColor;
-						    var s = string.Empty;
 						    var txt = iObj.FindChild ("Text").GetComponent<UILabel> ();
 						    txt.color = textDoneColor;
-						    s = "[s]" + txt.text + "[/s]";
-						    txt.text = s;
+						    txt.text = "[s]" + txt.text + "[/s]";
 						    var desc = iObj.FindChild ("Description").GetComponent<UILabel> ();
 						    desc.color = descDoneColor;
 
 						    if (desc.text.Length > 0) {
-							    s = "[s]" + desc.text + "[/s]";
-							    desc.text = s;
+							    desc.text = "[s]" + desc.text + "[/s]";
 						    }
 					    } else if (!(objective.Done) && done.activeSelf) {
 						    // A row that is no longer done moves to sibling index 1, and its texts
@@ -155,8 +151,7 @@ public class ObjectivesController : MonoBehaviourSingleton<ObjectivesController>
 						    bgm.color = backgroundUndoneColor;
 						    var txt = iObj.FindChild ("Text").GetComponent<UILabel> ();
 						    txt.color = textUndoneColor;
-						    var str = LanguageManager.GetString(objective.ID);
-						    txt.text = str;
+						    txt.text = LanguageManager.GetString(objective.ID);
 
 						    var desc = iObj.FindChild ("Description").GetComponent<UILabel> ();
 						    desc.color = descUndoneColor;

@@ -18,8 +18,7 @@ public class Observer : MonoBehaviourSingleton<Observer>
 
 	public static void AddListener(string eventName, callback f)
 	{
-	    Listener lr;
-	    lr = new Listener();
+	    Listener lr = new Listener();
 		lr.name = eventName;
 		lr.func = f;
 		Instance.listeners.Add(lr);

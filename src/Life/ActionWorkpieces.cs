@@ -62,8 +62,7 @@ namespace Life
         /// </summary>
         public static Action GetActionByID(string id)
         {
-            Action a = Instance.m_allActions.Find(x => (x.ID == id));
-            return a;
+            return Instance.m_allActions.Find(x => (x.ID == id));
         }
 
         /// <summary>
@@ -80,8 +79,7 @@ namespace Life
         /// </summary>
         public static List<Action> GetCheckedActions()
         {
-            List<Action> a = Instance.m_allActions.FindAll(x => (x.OnCheck()));
-            return a;
+            return Instance.m_allActions.FindAll(x => (x.OnCheck()));
         }
 
         List<Action> m_allActions = new List<Action>();

@@ -82,16 +82,14 @@ namespace Life
         {
             // Runs every condition on each call, so the cost grows with the catalogue. Entries
             // sharing an id can each appear in the result.
-            List<Event> list = Instance.m_allEvents.FindAll( a => a.OnCheck() );
-            return list;
+            return Instance.m_allEvents.FindAll( a => a.OnCheck() );
         }
 
         // получить событие по ID
         public static Event GetEventByID( string id )
         {
             // Returns the first entry with this id, or null when there is none.
-            Event e = Instance.m_allEvents.Find( a => a.ID == id );
-            return e;
+            return Instance.m_allEvents.Find( a => a.ID == id );
         }
 
         #endregion
@@ -151,8 +149,7 @@ namespace Life
             {
                 // One record per entry in list order, so a repeated id produces several records
                 // with the same id.
-                Event.SaveData saveData = e.GetSaveData();
-                sd.Add( saveData );
+                sd.Add( e.GetSaveData() );
             }
             return sd;
         }

@@ -104,14 +104,12 @@ namespace Life
         /// </summary>
         public static List<Item> GetCheckedItems()
         {
-            var find = Instance.m_allItems.FindAll(delegate(Item a)
+            return Instance.m_allItems.FindAll(delegate(Item a)
             {
                 // Count is tested after OnCheck, so the check callback runs for every item, owned
                 // or not.
                 return a.OnCheck() && a.Count > 0;
             });
-
-            return find;
         }
 
         /// <summary>
@@ -119,8 +117,7 @@ namespace Life
         /// </summary>
         public static List<Item> GetHaveItems()
         {
-            var find = Instance.m_allItems.FindAll(a => a.Count > 0);
-            return find;
+            return Instance.m_allItems.FindAll(a => a.Count > 0);
         }
 
         /// <summary>
@@ -128,8 +125,7 @@ namespace Life
         /// </summary>
         public static Item GetItemByID(string id)
         {
-            var find = Instance.m_allItems.Find(a => a.ID == id);
-            return find;
+            return Instance.m_allItems.Find(a => a.ID == id);
         }
 
         /// <summary>
@@ -138,8 +134,7 @@ namespace Life
         /// </summary>
         public static Item GetItemFromGroup(string GroupID)
         {
-            var find = Instance.m_allItems.Find(a => a.Count > 0 && a.GroupID == GroupID);
-            return find;
+            return Instance.m_allItems.Find(a => a.Count > 0 && a.GroupID == GroupID);
         }
 
         public static void DestroyAllItemsFromGroup(string GroupID)
@@ -346,8 +341,7 @@ namespace Life
             // zero, so SetItems can restore zero counts as well.
             foreach (Item item in Instance.m_allItems)
             {
-                Item.SaveData data = item.GetSaveData();
-                list.Add(data);
+                list.Add(item.GetSaveData());
             }
 
             return list;
@@ -362,13 +356,11 @@ namespace Life
                 return;
             }
             
-            foreach (Item m_allItem in m_allItems)
+            foreach (Item item in m_allItems)
             {
-                // Copy the loop variable into a local so the search delegate captures this item's
-                // ID; the lambda then matches one saved record by ID.
-                Item item = m_allItem;
-                // Saved records whose ID matches no catalogue item are ignored here, because the
-                // loop walks the catalogue, not the save list.
+                // The search delegate matches one saved record by this item's ID. Saved records
+                // whose ID matches no catalogue item are ignored here, because the loop walks the
+                // catalogue, not the save list.
                 Item.SaveData data = val.Find((delegate(Item.SaveData q)
                 {
                     return item.ID == q.ID;
