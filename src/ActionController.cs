@@ -115,7 +115,7 @@ public class ActionController : MonoBehaviourSingleton<ActionController>
 
 		// The game counts as lost when no vital checked action can be done; with no checked
 		// actions at all it never counts as lost.
-		bool totalFigure = CheckedActions.FindAll(a=>(a.Vital && a.CheckDo())).Count > 0;
+		bool canDoVitalAction = CheckedActions.FindAll(a=>(a.Vital && a.CheckDo())).Count > 0;
 
 		foreach(ActionButton button in buttons)
 		{
@@ -152,7 +152,7 @@ public class ActionController : MonoBehaviourSingleton<ActionController>
 			}
 		}
 
-		if(!totalFigure && CheckedActions.Count > 0)
+		if(!canDoVitalAction && CheckedActions.Count > 0)
 		{
 			// Every grid update re-evaluates the lose state, so the last grid updated in a turn
 			// decides it.

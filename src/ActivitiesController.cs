@@ -60,7 +60,7 @@ public class ActivitiesController : MonoBehaviourSingleton<ActivitiesController>
 			
 			ItemCounter++;
 
-			bool finded = false;
+			bool found = false;
 			foreach(ItemObject iObj in activities)
 			{
 				if(iObj == null)
@@ -71,12 +71,12 @@ public class ActivitiesController : MonoBehaviourSingleton<ActivitiesController>
 					UILabel desc = iObj.transform.FindChild("Description").GetComponent<UILabel>();
 					UpdateDescription(desc, item);
 
-					finded = true;
+					found = true;
 					break;
 				}
 			}
 			
-			if(finded)
+			if(found)
 				continue;
 
 			GameObject obj = NGUITools.AddChild(grid, prefab);
@@ -165,12 +165,12 @@ public class ActivitiesController : MonoBehaviourSingleton<ActivitiesController>
 
 			// NGUI colour tag: red when the item's check fails, green when it passes; it colours
 			// the per-day lines that follow.
-			bool EnoughtMaterial = item.OnCheck();
-			if(!EnoughtMaterial)
+			bool enoughMaterial = item.OnCheck();
+			if(!enoughMaterial)
 			{
 				description += "[CC000088]";
 			}
-			else if(EnoughtMaterial)
+			else if(enoughMaterial)
 			{
 				description += "[00CC0088]";
 			}

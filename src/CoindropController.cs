@@ -10,7 +10,7 @@ public class CoindropController : MiniGame {
 	public GameObject coinPrefab;
 	private System.Collections.Generic.List<CoindropCoin> coins = new System.Collections.Generic.List<CoindropCoin>();
 	public UILabel totalText;
-	private int TotaleRevenue;
+	private int totalRevenue;
 	private int moneyDropped;
 	private bool goingToEnd;
 	private AudioSource sound;
@@ -35,7 +35,7 @@ public class CoindropController : MiniGame {
 	{
 		if (Started) 
 		{
-			totalText.text = TotaleRevenue.ToString("$#,0;-$#,0", CultureInfo.InvariantCulture);
+			totalText.text = totalRevenue.ToString("$#,0;-$#,0", CultureInfo.InvariantCulture);
 
 			// The spawn budget is fixed against current money each frame, so a bigger balance
 			// yields a longer rain; the 100000 cap bounds it for rich players.
@@ -58,7 +58,7 @@ public class CoindropController : MiniGame {
 						// Runs once per round: the dimmer is forced to full so the fade-out starts
 						// from a known value.
 						goingToEnd = true;
-						totalText.text = TotaleRevenue.ToString("$#,0;-$#,0", CultureInfo.InvariantCulture);
+						totalText.text = totalRevenue.ToString("$#,0;-$#,0", CultureInfo.InvariantCulture);
 						Dimmer.SetValue (1);
 					}
 					Dimmer.SetValue (Mathf.Lerp (Dimmer.GetValue (), 0, Time.deltaTime * 0.8f));
@@ -74,7 +74,7 @@ public class CoindropController : MiniGame {
 					Dimmer.EnableCollider (false);
 					totalText.gameObject.SetActive (false);
 					Started = false;
-					Life.Player.ChangeMoney (TotaleRevenue);
+					Life.Player.ChangeMoney (totalRevenue);
 				}
 			}
 		}
@@ -187,7 +187,7 @@ public class CoindropController : MiniGame {
 			totalText.gameObject.SetActive(true);
 			totalText.color = new Color (totalText.color.r, totalText.color.g, totalText.color.b, 0.1f);
 			Started = true;
-			TotaleRevenue = 0;
+			totalRevenue = 0;
 			moneyDropped = 0;
 			goingToEnd = false;
 		
@@ -195,9 +195,9 @@ public class CoindropController : MiniGame {
 
 	public void IncreaseRevenue(int revenue)
 	{
-		TotaleRevenue += revenue;
+		totalRevenue += revenue;
 		// Pitch rises with the running total, for example 0.5 at 0 and 1.5 at 10000.
-		sound.pitch = 0.5f + (TotaleRevenue / 10000f);
+		sound.pitch = 0.5f + (totalRevenue / 10000f);
 		sound.Play ();
 	}
 

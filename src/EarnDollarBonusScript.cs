@@ -10,8 +10,8 @@ public class EarnDollarBonusScript : MiniGame {
 	private float countdown;
 	public UILabel dollarLabel;
 	private Color colorBegin;
-    private const float defaulMaxCountdown = 1.5f;
-    float maxCountdown = defaulMaxCountdown;
+    private const float defaultMaxCountdown = 1.5f;
+    float maxCountdown = defaultMaxCountdown;
     private int totalDollars;
 	private int clicksPerSecond;
 	private float secondCounter;
@@ -51,8 +51,8 @@ public class EarnDollarBonusScript : MiniGame {
 			}
 
 			dollarLabel.transform.localScale = Vector3.Lerp(dollarLabel.transform.localScale, Vector3.zero, Time.deltaTime * 200f);
-			float Targetcolor = Mathf.Lerp (dollarLabel.color.a, 0, Time.deltaTime * 10);
-			dollarLabel.color = new Color (colorBegin.r, colorBegin.g, colorBegin.b, Targetcolor);
+			float targetAlpha = Mathf.Lerp (dollarLabel.color.a, 0, Time.deltaTime * 10);
+			dollarLabel.color = new Color (colorBegin.r, colorBegin.g, colorBegin.b, targetAlpha);
 			Dimmer.SetValue (Mathf.Lerp (Dimmer.GetValue (), 0, Time.deltaTime * 5));
 		}
 		
@@ -63,7 +63,7 @@ public class EarnDollarBonusScript : MiniGame {
 			Life.Player.ChangeMoney(totalDollars * multiplier);
 			totalDollars = 0;
 			multiplier = 1; 
-            maxCountdown = defaulMaxCountdown;
+            maxCountdown = defaultMaxCountdown;
 		}
 		else if (countdown > 0)
 		{
@@ -71,8 +71,8 @@ public class EarnDollarBonusScript : MiniGame {
 			// The lerp speed scales by maxCountdown / countdown, so the label snaps faster as time
 			// runs out.
 			dollarLabel.transform.localScale = Vector3.Lerp(dollarLabel.transform.localScale, Vector3.one + Vector3.one * (totalDollars/40f) * (countdown / maxCountdown), Time.deltaTime * 50f * maxCountdown / countdown);
-			float Targetcolor = Mathf.Lerp (dollarLabel.color.a, 0.8f * (countdown/maxCountdown), Time.deltaTime * 10 * maxCountdown / countdown);
-			dollarLabel.color = new Color (colorBegin.r + (multiplier / 3), colorBegin.g, colorBegin.b - (multiplier/5), Targetcolor);
+			float targetAlpha = Mathf.Lerp (dollarLabel.color.a, 0.8f * (countdown/maxCountdown), Time.deltaTime * 10 * maxCountdown / countdown);
+			dollarLabel.color = new Color (colorBegin.r + (multiplier / 3), colorBegin.g, colorBegin.b - (multiplier/5), targetAlpha);
 
 			if (totalDollars > 5)
 				Dimmer.SetValue (Mathf.Lerp (Dimmer.GetValue (), 0.8f, Time.deltaTime / 5));

@@ -281,13 +281,12 @@ public class GameController : MonoBehaviourSingleton<GameController>
     /// Sends a GET request with the game version attached; the response is not read.
     /// </summary>
     IEnumerator doSendReport(string text, string trace, string platform, string type){
-        WWW ScorePost;
-        ScorePost = new WWW("http://gameserver.example/life/SendReport.php?text=" + WWW.EscapeURL(text) + 
+        WWW reportRequest = new WWW("http://gameserver.example/life/SendReport.php?text=" + WWW.EscapeURL(text) + 
                             "&trace=" + WWW.EscapeURL(trace) +
                             "&platform=" + WWW.EscapeURL(platform) + 
                             "&type=" + WWW.EscapeURL(type) +
 						    "&version=" + WWW.EscapeURL(gameVersion));
-        yield return ScorePost;
+        yield return reportRequest;
     }
     //=====================================================================
 }

@@ -12,7 +12,7 @@ public class GetParam : MonoBehaviourSingleton<GetParam>
 	public bool GetBool(string param, bool defaultvalue = false)
     {
         string stringResult = string.Empty;
-		StartCoroutine(doGrabNews(param, (value) => {
+		StartCoroutine(doGrabParam(param, (value) => {
 			stringResult = value;
 		}));
 
@@ -27,7 +27,7 @@ public class GetParam : MonoBehaviourSingleton<GetParam>
 	public int GetInt(string param, int defaultvalue = 0)
     {
 		string stringResult = string.Empty;
-		StartCoroutine(doGrabNews(param, (value) => {
+		StartCoroutine(doGrabParam(param, (value) => {
 			stringResult = value;
 		}));
 		
@@ -42,7 +42,7 @@ public class GetParam : MonoBehaviourSingleton<GetParam>
 	public float GetFloat(string param, float defaultvalue = 0)
     {
 		string stringResult = string.Empty;
-		StartCoroutine(doGrabNews(param, (value) => {
+		StartCoroutine(doGrabParam(param, (value) => {
 			stringResult = value;
 		}));
 		
@@ -54,7 +54,7 @@ public class GetParam : MonoBehaviourSingleton<GetParam>
         return result;
     }
 	
-	private IEnumerator doGrabNews(string param, System.Action<string> result)
+	private IEnumerator doGrabParam(string param, System.Action<string> result)
     {
         // The base URL already ends in "param=", so only the name is appended, escaped.
         WWW GrabAttempt = new WWW(ParamServerScript + WWW.EscapeURL(param));

@@ -53,7 +53,7 @@ public class ItemController : MonoBehaviourSingleton<ItemController>
                item.ItemType != Life.Item.Type.transport){continue;}
 			
             itemCount++;
-			bool finded = false;
+			bool found = false;
 			//change objects
 			foreach(ItemObject i in itemObjectList){
 				if(i == null)continue;
@@ -62,14 +62,14 @@ public class ItemController : MonoBehaviourSingleton<ItemController>
                 if(i.name == item.ID){
                     UILabel lbl = i.transform.FindChild("Description").GetComponent<UILabel>();
                     UpdateDescription(lbl, item);
-                    finded = true;
+                    found = true;
                     break;
                 }
             }
-            if(finded)continue;
+            if(found)continue;
 			
-			GameObject panel = NGUITools.AddChild(grid, prefab);
-			ItemObject iObj = panel.GetComponent<ItemObject>();
+			GameObject row = NGUITools.AddChild(grid, prefab);
+			ItemObject iObj = row.GetComponent<ItemObject>();
 
 			string destText = Life.LanguageManager.GetString(item.ID);
 			// A count of 3 gives "Name (3)", while a count of 1 shows the name only.
@@ -82,7 +82,7 @@ public class ItemController : MonoBehaviourSingleton<ItemController>
 
 			iObj.gameObject.name = item.ID;
 
-            UILabel descLbl = panel.transform.FindChild("Description").GetComponent<UILabel>();
+            UILabel descLbl = row.transform.FindChild("Description").GetComponent<UILabel>();
             UpdateDescription(descLbl, item);
 
             // Marks the tab as new only for rows added after the first build.

@@ -9,10 +9,10 @@ public class MiniGamesController : MonoBehaviourSingleton<MiniGamesController> {
 	/// </summary>
 	public static bool IsGameStarted()
 	{
-		bool iGameStarted = false;
+		bool gameStarted = false;
 		foreach (var minigame in Instance.games) {
-			iGameStarted |= minigame.IsStarted();
+			gameStarted |= minigame.IsStarted();
 		}
-		return iGameStarted;
+		return gameStarted;
 	}
 }

@@ -35,8 +35,8 @@ public class ObjectivesController : MonoBehaviourSingleton<ObjectivesController>
 
 	// Use this for initialization
 	void Start () {
-		var population = ObjectiveWorkpieces.GetAllObjectives ();
-		foreach (var item in population)
+		var objectives = ObjectiveWorkpieces.GetAllObjectives ();
+		foreach (var item in objectives)
 		{
 			var gm = NGUITools.AddChild (grid, prefab);
             var textLabel = gm.transform.FindChild("Text").GetComponent<UILabel>();
@@ -72,8 +72,8 @@ public class ObjectivesController : MonoBehaviourSingleton<ObjectivesController>
 				if (item.valChangeMaxMood != 0) {
 					itemRequestText += "\n   • " + LanguageManager.GetString ("MaxMood") + " " + item.valChangeMaxMood.ToString ("+#;-#");
 				}
-				foreach (var itemClass in item.addItemsIDs) {
-					itemRequestText += "\n   • " + LanguageManager.GetString (itemClass);
+				foreach (var itemID in item.addItemsIDs) {
+					itemRequestText += "\n   • " + LanguageManager.GetString (itemID);
 				}
 				desc.text = itemRequestText;
 			} else {
@@ -92,8 +92,8 @@ public class ObjectivesController : MonoBehaviourSingleton<ObjectivesController>
 
 	public void UpdateObjectiveList()
     {
-			var doneObjectives = ObjectiveWorkpieces.GetShowedObjectives();
-			if (doneObjectives.Count == 0) 
+			var shownObjectives = ObjectiveWorkpieces.GetShowedObjectives();
+			if (shownObjectives.Count == 0) 
 			{
 				// Toggles the empty-list label only when its state changes.
 				if (labelNoObjectives && !labelNoObjectives.activeSelf) {
@@ -105,7 +105,7 @@ public class ObjectivesController : MonoBehaviourSingleton<ObjectivesController>
 				}
 			}
 		    foreach (Transform iObj in grid.transform) {
-			    var	objective = doneObjectives.Find (a => a.ID == iObj.gameObject.name);
+			    var	objective = shownObjectives.Find (a => a.ID == iObj.gameObject.name);
 
 			    if (objective == null) {
 				    iObj.gameObject.SetActive (false);
@@ -115,13 +115,13 @@ public class ObjectivesController : MonoBehaviourSingleton<ObjectivesController>
 					    // Skipped during Start so the initial fill does not mark the tab as new.
 					    if (initialized && !iObj.gameObject.activeSelf) {
 
-						    var subView = objectivesTab.MarkNew();
-                            if (subView != null) {
-                                subView.leftAnchor.Set(objectivesTab.transform, 0, 0);
-                                subView.rightAnchor.Set(objectivesTab.transform, 0, 8);
-                                subView.topAnchor.Set(objectivesTab.transform, 1, -4);
-                                subView.updateAnchors = UIRect.AnchorUpdate.OnUpdate;
-                                subView.ResetAndUpdateAnchors();
+						    var mark = objectivesTab.MarkNew();
+                            if (mark != null) {
+                                mark.leftAnchor.Set(objectivesTab.transform, 0, 0);
+                                mark.rightAnchor.Set(objectivesTab.transform, 0, 8);
+                                mark.topAnchor.Set(objectivesTab.transform, 1, -4);
+                                mark.updateAnchors = UIRect.AnchorUpdate.OnUpdate;
+                                mark.ResetAndUpdateAnchors();
                             }
 					    }
 
@@ -180,8 +180,8 @@ public class ObjectivesController : MonoBehaviourSingleton<ObjectivesController>
 							    if (objective.valChangeMaxMood != 0) {
 								    itemRequestText += "\n   • " + LanguageManager.GetString ("MaxMood") + " " + objective.valChangeMaxMood.ToString ("+#;-#");
 							    }
-							    foreach (var itemClass in objective.addItemsIDs) {
-								    itemRequestText += "\n   • " + LanguageManager.GetString (itemClass);
+							    foreach (var itemID in objective.addItemsIDs) {
+								    itemRequestText += "\n   • " + LanguageManager.GetString (itemID);
 							    }
 							    desc.text = itemRequestText;
 						    } else {

@@ -35,7 +35,7 @@ namespace Life
         /// <summary>
         /// An unknown ID counts as not available rather than throwing.
         /// </summary>
-        public static bool CheckAtionByID(string id)
+        public static bool CheckActionByID(string id)
         {
             Action a = Instance.m_allActions.Find(x => (x.ID == id));
             if (a == null)
@@ -47,7 +47,7 @@ namespace Life
         /// An unknown ID does nothing. The action's own condition is not re-checked here, so
         /// callers are expected to check first.
         /// </summary>
-        public static void DoAtionByID(string id)
+        public static void DoActionByID(string id)
         {
             Action a = Instance.m_allActions.Find(x => (x.ID == id));
             if (a == null)

@@ -248,21 +248,21 @@ namespace Life
         {
             // Zero is the answer for an empty group; an owned item whose level is 0 or less also
             // leaves the result at 0.
-            int num = 0;
+            int maxLevel = 0;
 
             var find = Instance.m_allItems.FindAll((a => a.Count > 0 && a.GroupID == GroupID));
             if (find.Count > 0)
             {
                 foreach (Item item in find)
                 {
-                    if (item.LevelInGroup > num)
+                    if (item.LevelInGroup > maxLevel)
                     {
-                        num = item.LevelInGroup;
+                        maxLevel = item.LevelInGroup;
                     }
                 }
             }
 
-            return num;
+            return maxLevel;
         }
 
         /// <summary>
@@ -462,12 +462,12 @@ namespace Life
             // below: with 3 courses it needs over 90 energy.
             AddItem(new Item("Item_nogroup_golf_course", "Item_nogroup_golf_course_desc", "Group_item_nogroup", 1, 99, true, Item.Type.item, (Item item) => Player.Energy() > 30f * item.Count, delegate (Item item)
             {
-                // Random.Range with int arguments excludes the upper bound, so num runs from 1 to
-                // Count. For Count 3, num is 1, 2 or 3, giving 1200 to 3600 income and 30 to 90
+                // Random.Range with int arguments excludes the upper bound, so roll runs from 1 to
+                // Count. For Count 3, roll is 1, 2 or 3, giving 1200 to 3600 income and 30 to 90
                 // energy spent.
-                int num = Random.Range(1, item.Count + 1);
-                item.ChangeDayIncome(1200 * num);
-                item.ChangeEnergy(-30f * num);
+                int roll = Random.Range(1, item.Count + 1);
+                item.ChangeDayIncome(1200 * roll);
+                item.ChangeEnergy(-30f * roll);
                 // The max mood and max energy gains are fixed per action and do not scale with the
                 // roll.
                 item.ChangeMaxMood(0.1f);
@@ -480,13 +480,13 @@ namespace Life
             // The check needs more than 15 energy per yacht, the most the action below can take.
             AddItem(new Item("Item_nogroup_yacht", "Item_nogroup_yacht_desc", "Group_item_nogroup", 1, 99, true, Item.Type.job, (Item item) => Player.Energy() > 15f * item.Count, delegate (Item item)
             {
-                // num is between 1 and Count; with 2 yachts, a roll of 2 gives 1000 income, costs
+                // roll is between 1 and Count; with 2 yachts, a roll of 2 gives 1000 income, costs
                 // 30 energy, adds 6 mood and 0.1 max mood.
-                int num = Random.Range(1, item.Count + 1);
-                item.ChangeDayIncome(500 * num);
-                item.ChangeEnergy(-15f * num);
-                item.ChangeMood(3 * num);
-                item.ChangeMaxMood(0.05f * num);
+                int roll = Random.Range(1, item.Count + 1);
+                item.ChangeDayIncome(500 * roll);
+                item.ChangeEnergy(-15f * roll);
+                item.ChangeMood(3 * roll);
+                item.ChangeMaxMood(0.05f * roll);
             }, delegate (Item item)
             {
             }, delegate (Item item)
@@ -503,11 +503,11 @@ namespace Life
             // possible cost of the roll below.
             AddItem(new Item("Item_nogroup_bycicle", "Item_nogroup_bycicle_desc", "Group_item_nogroup", 1, 10000, true, Item.Type.job, (Item item) => Player.Energy() > 1.5f * item.Count, delegate (Item item)
             {
-                // num is between 1 and Count; for 100 bicycles the action earns 3 to 300 and costs
+                // roll is between 1 and Count; for 100 bicycles the action earns 3 to 300 and costs
                 // 1.5 to 150 energy.
-                int num = Random.Range(1, item.Count + 1);
-                item.ChangeDayIncome(3 * num);
-                item.ChangeEnergy(-1.5f * num);
+                int roll = Random.Range(1, item.Count + 1);
+                item.ChangeDayIncome(3 * roll);
+                item.ChangeEnergy(-1.5f * roll);
             }, delegate (Item item)
             {
             }, delegate (Item item)
