@@ -348,7 +348,7 @@ public class MiniGameTests
 		Assert.InRange(Player.Money(), 210.1f, 211f);
 		Assert.Null(Game.Shown("EarnDollar/Dollars"));
 		float before = Player.Money();
-		for (int i = 0; i < 28; i++) { Game.Click("Action_earn_dollar"); Game.Wait(1 / 30f); }
+		for (int i = 0; i < 28; i++) { Game.Click("Action_earn_dollar"); Game.Wait(EngineLoop.FrameTime); }
 		Game.Wait(3f);
 		Assert.True(Player.Money() >= before + 28);
 	}

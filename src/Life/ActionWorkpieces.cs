@@ -121,7 +121,7 @@ namespace Life
             {
                 a.ChangeEnergy(-0.95f);
                 a.ChangeFood(-0.9f);
-                a.ChangeMood(-0.7f); ;
+                a.ChangeMood(-0.7f);
             }
             , Action.Categories.none, true));
 
@@ -259,7 +259,7 @@ namespace Life
             }
             , (a) =>
             {
-                // A level 2 TV gives 50 mood, and a level 2 computer at line 230 gives 65.
+                // A level 2 TV gives 50 mood, and a level 2 computer (Action_play_computer) gives 65.
                 int max_lvl = ItemWorkpieces.MaxLevelFromGroup("Group_item_tv");
                 a.ChangeMood(10 + 20 * max_lvl);
                 a.ChangeFood(-10);
@@ -874,8 +874,8 @@ namespace Life
             , (a) =>
             {
                 a.GiveItemByID("Item_bicycle_factory_level1");
-                // Building the factory costs 500000, and selling it confirmed at line 1776 returns
-                // 300000.
+                // Building the factory costs 500000, and selling it (Action_sell_bicycle_factory,
+                // once confirmed) returns 300000.
                 a.ChangeMoney(-500000f);
             }
             , Action.Categories.job, false));

@@ -166,7 +166,6 @@ public class Item {
 		Day = 0;		
 		
 		ItemType = t;
-		Improvable = Improvable;
 		
 		m_onCheckDelegate = checkDelegate;
 		m_onDoDelegate = doDelegate;
